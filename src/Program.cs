@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Windows.Forms;
 
 namespace WindowMode
@@ -40,11 +41,20 @@ namespace WindowMode
                 // Denying Modify and Synchronize to this same user makes a later OpenExisting with
                 // default rights fail with UnauthorizedAccessException rather than succeed.
                 MutexAccessRule mar = new MutexAccessRule(user_name, MutexRights.Modify | MutexRights.Synchronize, AccessControlType.Deny);
-                mut_sec.AddAccessRule(mar);
-                // Read and change rights stay allowed so a later start can still rewrite these
-                // rules.
-                MutexAccessRule mar2 = new MutexAccessRule(user_name, MutexRights.ReadPermissions | MutexRights.ChangePermissions, AccessControlType.Allow);
-                mut_sec.AddAccessRule(mar2);
+                // Where the user's name maps to no Windows account (Mono), the mutex is created
+                // without these rules.
+                try
+                {
+                    mut_sec.AddAccessRule(mar);
+                    // Read and change rights stay allowed so a later start can still rewrite these
+                    // rules.
+                    MutexAccessRule mar2 = new MutexAccessRule(user_name, MutexRights.ReadPermissions | MutexRights.ChangePermissions, AccessControlType.Allow);
+                    mut_sec.AddAccessRule(mar2);
+                }
+                catch (IdentityNotMappedException)
+                {
+                    mut_sec = null;
+                }
                 // The security rules apply only if this call creates the mutex. The flag is false
                 // when another start created it between the open and this call, and then this one
                 // exits.
