@@ -158,18 +158,24 @@ namespace WindowMode
                 Key.SetValue("bor_wm_visible", 7, RegistryValueKind.DWord);
             }
 
-            // Convert.ToInt16 throws OverflowException for a stored DWORD above 32767.
-            iBuff = Convert.ToInt16(Key.GetValue("bor_wm_display"));
+            // All four values are read before any control is set, because setting one fires a
+            // handler that opens this key again and saves.
+            int iDisplay = Convert.ToInt32(Key.GetValue("bor_wm_display"));
+            int iStatus = Convert.ToInt32(Key.GetValue("bor_wm_status"));
+            int iMode = Convert.ToInt32(Key.GetValue("bor_wm_mode"));
+            int iVisible = Convert.ToInt32(Key.GetValue("bor_wm_visible"));
+
+            iBuff = iDisplay;
             // Setting Checked fires cb_res_CheckedChanged, which writes the same value straight
             // back.
             if (iBuff == 0) { cb_res.Checked = false; }
             else { cb_res.Checked = true; }
 
-            iBuff = Convert.ToInt16(Key.GetValue("bor_wm_status"));
+            iBuff = iStatus;
             if (iBuff == 0) { cb_status.Checked = false; }
             else { cb_status.Checked = true; }
             
-            iBuff = Convert.ToInt16(Key.GetValue("bor_wm_mode"));
+            iBuff = iMode;
             // Out-of-range values fall back to index 6. Setting SelectedIndex fires
             // cb_Key1_SelectedIndexChanged, which saves the index again.
             switch (iBuff)
@@ -185,7 +191,7 @@ namespace WindowMode
                 default: cb_Key1.SelectedIndex = 6; break;
             }
             
-            iBuff = Convert.ToInt16(Key.GetValue("bor_wm_visible"));
+            iBuff = iVisible;
             switch (iBuff)
             {
                 case 0: cb_Key2.SelectedIndex = 0; break;
