@@ -38,6 +38,19 @@ namespace WindowMode.Tests
             return (T)typeof(MU_FENTAZO).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
+        private static string Keys(Form form)
+        {
+            return Find<ComboBox>(form, "cb_Key1").Text + "," + Find<ComboBox>(form, "cb_Key2").Text;
+        }
+
+        private static object[] Saved()
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ConfigKey))
+            {
+                return new[] { "bor_wm_display", "bor_wm_status", "bor_wm_mode", "bor_wm_visible" }.Select(name => key.GetValue(name)).ToArray();
+            }
+        }
+
         private static string[] Log()
         {
             return File.ReadAllLines("fentazo.log");
@@ -67,11 +80,15 @@ namespace WindowMode.Tests
             Assert.StartsWith("Welcome", balloon);
             Assert.Empty(Application.OpenForms);
         }
-        private static object[] Saved()
+
+        [Fact]
+        public void FoundLibraryIsHeldOpenAndStartIsOn()
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ConfigKey))
+            using (MU_FENTAZO form = Open())
             {
-                return new[] { "bor_wm_display", "bor_wm_status", "bor_wm_mode", "bor_wm_visible" }.Select(name => key.GetValue(name)).ToArray();
+                Assert.True(Find<Button>(form, "b_start").Enabled);
+                Assert.False(Find<Button>(form, "b_keys").Enabled);
+                Assert.Throws<IOException>(() => new FileStream("fentazo.dll", FileMode.Open, FileAccess.Write));
             }
         }
 
@@ -81,7 +98,7 @@ namespace WindowMode.Tests
             using (MU_FENTAZO form = Open())
             {
                 Assert.Equal(new object[] { 0, 0, 6, 7 }, Saved());
-                Assert.Equal(new[] { "F11", "F12" }, new[] { Find<ComboBox>(form, "cb_Key1").Text, Find<ComboBox>(form, "cb_Key2").Text });
+                Assert.Equal("F11,F12", Keys(form));
                 Find<CheckBox>(form, "cb_res").Checked = true;
                 Find<CheckBox>(form, "cb_status").Checked = true;
                 Find<ComboBox>(form, "cb_Key1").SelectedIndex = 2;
@@ -91,7 +108,7 @@ namespace WindowMode.Tests
             {
                 Assert.True(Find<CheckBox>(form, "cb_res").Checked);
                 Assert.True(Find<CheckBox>(form, "cb_status").Checked);
-                Assert.Equal(new[] { "F7", "F9" }, new[] { Find<ComboBox>(form, "cb_Key1").Text, Find<ComboBox>(form, "cb_Key2").Text });
+                Assert.Equal("F7,F9", Keys(form));
                 Assert.Equal(new object[] { 1, 1, 2, 4 }, Saved());
             }
         }
@@ -108,18 +125,7 @@ namespace WindowMode.Tests
             }
             using (MU_FENTAZO form = Open())
             {
-                Assert.Equal(new[] { "F11", "F12" }, new[] { Find<ComboBox>(form, "cb_Key1").Text, Find<ComboBox>(form, "cb_Key2").Text });
-            }
-        }
-
-        [Fact]
-        public void FoundLibraryIsHeldOpenAndStartIsOn()
-        {
-            using (MU_FENTAZO form = Open())
-            {
-                Assert.True(Find<Button>(form, "b_start").Enabled);
-                Assert.False(Find<Button>(form, "b_keys").Enabled);
-                Assert.Throws<IOException>(() => new FileStream("fentazo.dll", FileMode.Open, FileAccess.Write));
+                Assert.Equal("F11,F12", Keys(form));
             }
         }
 
@@ -186,31 +192,15 @@ namespace WindowMode.Tests
         }
 
         [Fact]
-        public void ChangeKeysSendsTheChosenKeyCodes()
+        public void ChangeKeysSendsTheKeyCodeOfEachComboIndex()
         {
             using (MU_FENTAZO form = Open())
             {
                 Find<Button>(form, "b_start").PerformClick();
-                Find<ComboBox>(form, "cb_Key1").SelectedIndex = 0;
-                Find<ComboBox>(form, "cb_Key2").SelectedIndex = 5;
-                Find<Button>(form, "b_keys").PerformClick();
-
-                Assert.Equal("bor_Set_Keys 24 116 121", Log().Last());
-            }
-        }
-
-        [Fact]
-        public void EachComboIndexGivesItsVirtualKeyCode()
-        {
-            using (MU_FENTAZO form = Open())
-            {
-                Find<Button>(form, "b_start").PerformClick();
-                ComboBox key1 = Find<ComboBox>(form, "cb_Key1");
-                ComboBox key2 = Find<ComboBox>(form, "cb_Key2");
                 for (int i = 0; i < 8; i++)
                 {
-                    key1.SelectedIndex = i;
-                    key2.SelectedIndex = (i + 4) % 8;
+                    Find<ComboBox>(form, "cb_Key1").SelectedIndex = i;
+                    Find<ComboBox>(form, "cb_Key2").SelectedIndex = (i + 4) % 8;
                     Find<Button>(form, "b_keys").PerformClick();
                     Assert.Equal("bor_Set_Keys 24 " + (116 + i) + " " + (116 + (i + 4) % 8), Log().Last());
                 }
@@ -222,15 +212,13 @@ namespace WindowMode.Tests
         {
             using (MU_FENTAZO form = Open())
             {
-                ComboBox key1 = Find<ComboBox>(form, "cb_Key1");
-                ComboBox key2 = Find<ComboBox>(form, "cb_Key2");
-                key1.SelectedIndex = 2;
-                key2.SelectedIndex = 2;
-                Assert.Equal(new[] { "F11", "F12" }, new[] { key1.Text, key2.Text });
+                Find<ComboBox>(form, "cb_Key1").SelectedIndex = 2;
+                Find<ComboBox>(form, "cb_Key2").SelectedIndex = 2;
+                Assert.Equal("F11,F12", Keys(form));
 
-                key2.SelectedIndex = 3;
-                key1.SelectedIndex = 3;
-                Assert.Equal(new[] { "F11", "F12" }, new[] { key1.Text, key2.Text });
+                Find<ComboBox>(form, "cb_Key2").SelectedIndex = 3;
+                Find<ComboBox>(form, "cb_Key1").SelectedIndex = 3;
+                Assert.Equal("F11,F12", Keys(form));
             }
         }
 
@@ -279,7 +267,6 @@ namespace WindowMode.Tests
 
                 tabs.SelectedIndex = 0;
                 Assert.Equal(230, credits.Left);
-                Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
                 Application.DoEvents();
                 Assert.Equal(230, credits.Left);
