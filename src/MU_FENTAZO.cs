@@ -251,6 +251,9 @@ namespace WindowMode
             }
             WLog("bye-bye!");
             // Gives the farewell balloon a moment to show before the tray icon is removed.
+            // Pending messages go first, so that a balloon the program draws itself (Mono) is
+            // painted before the pause.
+            Application.DoEvents();
             Thread.Sleep(1000);
             // Without this, the tray icon can linger after the process exits, until the mouse
             // passes over it.
