@@ -92,7 +92,10 @@ namespace WindowMode
                 }
             }
 
-            mut.ReleaseMutex();
+            // Only the start that created the mutex owns it; a second start exits without
+            // releasing it.
+            if (mut_does_not_exist)
+                mut.ReleaseMutex();
         }
     }
 }

@@ -79,6 +79,13 @@ namespace WindowMode.Tests
             Assert.True(tray);
             Assert.StartsWith("Welcome", balloon);
             Assert.Empty(Application.OpenForms);
+
+            // A second start, while another holds the mutex, exits quietly and opens no form.
+            using (new System.Threading.Mutex(false, "MU WindowMode_v2.0.0.0"))
+            {
+                typeof(MU_FENTAZO).Assembly.EntryPoint.Invoke(null, null);
+            }
+            Assert.Empty(Application.OpenForms);
         }
 
         [Fact]
