@@ -269,10 +269,12 @@ namespace WindowMode
             {
                 // Recreates the config key if it was removed while the tool was running, because
                 // OpenSubKey below would return null without it.
-                if (Registry.CurrentUser.OpenSubKey(@"Software\WebZen\Mu\Config") == null)
+                RegistryKey Config = Registry.CurrentUser.OpenSubKey(@"Software\WebZen\Mu\Config");
+                if (Config == null)
                 {
-                    Registry.CurrentUser.CreateSubKey(@"Software\WebZen\Mu\Config");
+                    Config = Registry.CurrentUser.CreateSubKey(@"Software\WebZen\Mu\Config");
                 }
+                Config.Close();
 
                 // The button caption doubles as the running state. "Start" means idle and "Stop"
                 // means running.
@@ -332,8 +334,8 @@ namespace WindowMode
 
                     b_start.Text = "Stop";
                     WLog("Started.\n\n" +
-                         "F11: FullScreen <> WindowMode\n" +
-                         "F12: Show/Hide");
+                         cb_Key1.Text + ": FullScreen <> WindowMode\n" +
+                         cb_Key2.Text + ": Show/Hide");
                     // Hiding changes Visible, and MU_FENTAZO_VisibleChanged relabels the tray
                     // menu item.
                     if (cb_status.Checked) { this.Hide(); }
