@@ -529,10 +529,10 @@ namespace WindowMode
             byte Key2 = 123;
 
             // Combo index i maps to virtual-key code 116 + i. For example, index 0 gives 116 (F5)
-            // and index 7 gives 123 (F12). VREFRESH also happens to equal 116.
+            // and index 7 gives 123 (F12).
             switch (cb_Key1.SelectedIndex)
             {
-                case 0: Key1 = VREFRESH; break;//F5
+                case 0: Key1 = 116; break;//F5
                 case 1: Key1 = 117; break;//F6
                 case 2: Key1 = 118; break;//F7
                 case 3: Key1 = 119; break;//F8
@@ -544,7 +544,7 @@ namespace WindowMode
 
             switch (cb_Key2.SelectedIndex)
             {
-                case 0: Key2 = VREFRESH; break;//F5
+                case 0: Key2 = 116; break;//F5
                 case 1: Key2 = 117; break;//F6
                 case 2: Key2 = 118; break;//F7
                 case 3: Key2 = 119; break;//F8
