@@ -136,7 +136,6 @@ namespace WindowMode
             // CreateSubKey opens the key if it exists and creates it otherwise, so Key is not null
             // here.
             RegistryKey Key = Registry.CurrentUser.CreateSubKey(@"Software\WebZen\Mu\Config");
-            int iBuff;
 
             // Each value is written only when absent, so saved user choices survive restarts. The
             // defaults are: both checkboxes off, Mode key index 6 (F11), Visible key index 7
@@ -165,20 +164,17 @@ namespace WindowMode
             int iMode = Convert.ToInt32(Key.GetValue("bor_wm_mode"));
             int iVisible = Convert.ToInt32(Key.GetValue("bor_wm_visible"));
 
-            iBuff = iDisplay;
             // Setting Checked fires cb_res_CheckedChanged, which writes the same value straight
             // back.
-            if (iBuff == 0) { cb_res.Checked = false; }
+            if (iDisplay == 0) { cb_res.Checked = false; }
             else { cb_res.Checked = true; }
 
-            iBuff = iStatus;
-            if (iBuff == 0) { cb_status.Checked = false; }
+            if (iStatus == 0) { cb_status.Checked = false; }
             else { cb_status.Checked = true; }
             
-            iBuff = iMode;
             // Out-of-range values fall back to index 6. Setting SelectedIndex fires
             // cb_Key1_SelectedIndexChanged, which saves the index again.
-            switch (iBuff)
+            switch (iMode)
             {
                 case 0: cb_Key1.SelectedIndex = 0; break;
                 case 1: cb_Key1.SelectedIndex = 1; break;
@@ -191,8 +187,7 @@ namespace WindowMode
                 default: cb_Key1.SelectedIndex = 6; break;
             }
             
-            iBuff = iVisible;
-            switch (iBuff)
+            switch (iVisible)
             {
                 case 0: cb_Key2.SelectedIndex = 0; break;
                 case 1: cb_Key2.SelectedIndex = 1; break;
