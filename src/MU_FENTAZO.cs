@@ -55,9 +55,9 @@ namespace WindowMode
         private System.Windows.Forms.Label lab_res;
         private System.Windows.Forms.NotifyIcon ni_tray;
         private System.Windows.Forms.ContextMenuStrip cms_tray;
-        private System.Windows.Forms.ToolStripMenuItem tsmi_1;
-        private System.Windows.Forms.ToolStripMenuItem tsmi_2;
-        private System.Windows.Forms.ToolStripMenuItem tsmi_3;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_start;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_hide;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_close;
         protected System.Windows.Forms.Button b_start;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.RichTextBox rtb_help;
@@ -392,14 +392,14 @@ namespace WindowMode
             }
         }
 
-        private void tsmi_1_Click(object sender, EventArgs e)
+        private void tsmi_start_Click(object sender, EventArgs e)
         {
             // Shares the Start/Stop toggle with the main button. The menu caption follows b_start
             // through b_start_TextChanged.
             b_start_Click(sender, e);
         }
 
-        private void tsmi_2_Click(object sender, EventArgs e)
+        private void tsmi_hide_Click(object sender, EventArgs e)
         {
             if (this.Visible == true)
             {
@@ -412,7 +412,7 @@ namespace WindowMode
             }
         }
 
-        private void tsmi_3_Click(object sender, EventArgs e)
+        private void tsmi_close_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -421,7 +421,7 @@ namespace WindowMode
         {
             if (e.Button == MouseButtons.Left)
             {
-                tsmi_2_Click(sender, e);
+                tsmi_hide_Click(sender, e);
             }
         }
 
@@ -589,9 +589,9 @@ namespace WindowMode
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.ni_tray = new System.Windows.Forms.NotifyIcon(this.components);
             this.cms_tray = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tsmi_1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmi_2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmi_3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi_start = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi_hide = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi_close = new System.Windows.Forms.ToolStripMenuItem();
             this.cb_Key1 = new System.Windows.Forms.ComboBox();
             this.cb_Key2 = new System.Windows.Forms.ComboBox();
             this.lab_Key1 = new System.Windows.Forms.Label();
@@ -815,32 +815,32 @@ namespace WindowMode
             // cms_tray
             // 
             this.cms_tray.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmi_1,
-            this.tsmi_2,
-            this.tsmi_3});
+            this.tsmi_start,
+            this.tsmi_hide,
+            this.tsmi_close});
             this.cms_tray.Name = "cms_tray";
             this.cms_tray.Size = new System.Drawing.Size(112, 70);
             // 
-            // tsmi_1
+            // tsmi_start
             // 
-            this.tsmi_1.Name = "tsmi_1";
-            this.tsmi_1.Size = new System.Drawing.Size(111, 22);
-            this.tsmi_1.Text = "Start";
-            this.tsmi_1.Click += new System.EventHandler(this.tsmi_1_Click);
+            this.tsmi_start.Name = "tsmi_start";
+            this.tsmi_start.Size = new System.Drawing.Size(111, 22);
+            this.tsmi_start.Text = "Start";
+            this.tsmi_start.Click += new System.EventHandler(this.tsmi_start_Click);
             // 
-            // tsmi_2
+            // tsmi_hide
             // 
-            this.tsmi_2.Name = "tsmi_2";
-            this.tsmi_2.Size = new System.Drawing.Size(111, 22);
-            this.tsmi_2.Text = "Hide";
-            this.tsmi_2.Click += new System.EventHandler(this.tsmi_2_Click);
+            this.tsmi_hide.Name = "tsmi_hide";
+            this.tsmi_hide.Size = new System.Drawing.Size(111, 22);
+            this.tsmi_hide.Text = "Hide";
+            this.tsmi_hide.Click += new System.EventHandler(this.tsmi_hide_Click);
             // 
-            // tsmi_3
+            // tsmi_close
             // 
-            this.tsmi_3.Name = "tsmi_3";
-            this.tsmi_3.Size = new System.Drawing.Size(111, 22);
-            this.tsmi_3.Text = "Close";
-            this.tsmi_3.Click += new System.EventHandler(this.tsmi_3_Click);
+            this.tsmi_close.Name = "tsmi_close";
+            this.tsmi_close.Size = new System.Drawing.Size(111, 22);
+            this.tsmi_close.Text = "Close";
+            this.tsmi_close.Click += new System.EventHandler(this.tsmi_close_Click);
             // 
             // cb_Key1
             // 
