@@ -35,7 +35,7 @@ namespace WindowMode
         /// but not written or deleted. Null means the file was missing at load, and closing then
         /// skips the uninstall call.
         /// </summary>
-        private static FileStream SF;
+        private static FileStream LibraryFile;
         private ToolTip _ToolTip;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabControl tabControl1;
@@ -97,7 +97,7 @@ namespace WindowMode
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            SF = null;
+            LibraryFile = null;
             // Start only becomes usable once the library file is found below. The key button stays
             // off until a Start sets the button text to "Stop".
             b_start.Enabled = false;
@@ -114,7 +114,7 @@ namespace WindowMode
             }
             else
             {
-                SF = new FileStream("fentazo.dll", FileMode.Open, FileAccess.Read, FileShare.Read);
+                LibraryFile = new FileStream("fentazo.dll", FileMode.Open, FileAccess.Read, FileShare.Read);
                 b_start.Enabled = true;
             }
 
@@ -239,7 +239,7 @@ namespace WindowMode
             // The form is hidden first so that only the tray balloon stays on screen during the
             // pause below.
             this.Hide();
-            if (SF != null)
+            if (LibraryFile != null)
             {
                 try { bor_uninstall(23); }
                 catch (Exception) { };
